@@ -17,6 +17,8 @@ namespace UnityEngine {
 			GameObject go = obj as GameObject;
 			if (go != null) {
 				GameObject.scene.Remove (go);
+				foreach (Component c in go.components)
+					c.destroyed = true;
 				foreach (Transform child in go.transform.children.ToArray ())
 					Destroy (child.gameObject);
 			}
@@ -29,7 +31,7 @@ namespace UnityEngine {
 
 	public class GameObject : Object {
 		internal static readonly List<GameObject> scene = new List<GameObject> ();
-		readonly List<Component> components = new List<Component> ();
+		internal readonly List<Component> components = new List<Component> ();
 		bool activeSelf = true;
 		public string tag = "Untagged";
 		public int layer;
@@ -80,7 +82,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 		public string tag { get { return gameObject.tag; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
