@@ -3,13 +3,15 @@ using Xunit;
 
 public class LevelTests : Scene {
 
-	static bool Alive (Object o) { return o; }
-
-	GameObject MakeTrap (string tag, string layer = "killer") {
-		GameObject trap = Make ("Spiked Trap", tag, layer);
+	/// <summary>A trap of the given kind, tagged for it, with a switched-off child.</summary>
+	GameObject MakeTrap<T> (string tag, string child = "Emitter", string layer = "killer") where T : MonoBehaviour, new() {
+		GameObject trap = Make (tag + " Trap", tag, layer);
 		trap.AddComponent<Collider> ();
 		trap.AddComponent<Animator> ();
-		trap.AddComponent<SpikedTrap> ();
+		trap.AddComponent<T> ();
+		Make (child).transform.parent = trap.transform;
+		trap.transform.FindChild (child).gameObject.SetActive (false);
+		Send ("Start");
 		return trap;
 	}
 
@@ -17,8 +19,7 @@ public class LevelTests : Scene {
 	public void TrapKillsThePlayerAndRestartReloadsTheLevel () {
 		Application.LoadLevel (4);
 		GameObject player = MakePlayer ();
-		GameObject trap = MakeTrap ("Spike");
-		Send ("Start");
+		GameObject trap = MakeTrap<SpikedTrap> ("Spike");
 		Time.timeScale = 0;
 
 		Hit (player, trap);
@@ -35,25 +36,65 @@ public class LevelTests : Scene {
 	}
 
 	[Fact]
-	public void TriggerFiresTheTrapItsTagNames () {
+	public void FlameTrapTriggeredFlaresAtThePlayer () {
 		GameObject player = MakePlayer ();
-		GameObject trap = Make ("Flame Trap", "Flame", "killer");
-		trap.AddComponent<FlameTrap> ();
-		Collider collider = trap.AddComponent<Collider> ();
-		Make ("Flame").transform.parent = trap.transform;
-		Send ("Start");
+		GameObject trap = MakeTrap<FlameTrap> ("Flame", "Flame");
 
-		player.SendMessage ("OnTriggerEnter", collider);
+		player.SendMessage ("OnTriggerEnter", trap.GetComponent<Collider> ());
 
-		Assert.True (collider.isTrigger);
+		Assert.True (trap.GetComponent<Collider> ().isTrigger);
+		Transform flame = trap.transform.FindChild ("Flame");
+		Assert3 (new Vector3 (1, 0, 2), flame.position);
+		Assert.True (flame.gameObject.activeInHierarchy);
 		Assert.False (player.GetComponent<CharacterMotor> ().enabled);
+	}
+
+	[Fact]
+	public void RockTrapDropsFromAboveThePlayer () {
+		GameObject player = MakePlayer ();
+		GameObject trap = MakeTrap<RockTrap> ("Rock", "Rock Trap Emitter");
+
+		Hit (player, trap);
+
+		Transform rock = trap.transform.FindChild ("Rock Trap Emitter");
+		Assert3 (new Vector3 (1, 3, 2), rock.position);
+		Assert3 (new Vector3 (0, -1, 0), rock.forward);
+		Assert.True (rock.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void BatTrapComesAlongZAndLooksAtThePlayer () {
+		GameObject player = MakePlayer ();
+		player.transform.LookAt (new Vector3 (1, 0, 0));
+		GameObject trap = MakeTrap<BatTrap> ("Bat", "Bat Trap Emitter");
+
+		Hit (player, trap);
+
+		Transform bats = trap.transform.FindChild ("Bat Trap Emitter");
+		Assert3 (new Vector3 (1, 2, -3), bats.position);
+		Assert3 (new Vector3 (0, -2, 5).normalized, bats.forward);
+		Assert.True (bats.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void SpikedTrapAttacksForHalfASecond () {
+		GameObject trap = MakeTrap<SpikedTrap> ("Spike");
+		SpikedTrap spikes = trap.GetComponent<SpikedTrap> ();
+		Animator animator = trap.GetComponent<Animator> ();
+
+		spikes.ActivateTrap ();
+		Assert.True (animator.GetBool ("isAttack"));
+		Frame (0.3f);
+		Assert.Equal (SpikedTrap.STATES.ATTACK, spikes.currentState);
+		Frame (0.3f);
+		Assert.Equal (SpikedTrap.STATES.IDLE, spikes.currentState);
+		Assert.False (animator.GetBool ("isAttack"));
 	}
 
 	[Fact]
 	public void AnObjectOnAnotherLayerKillsNobody () {
 		GameObject player = MakePlayer ();
-		GameObject trap = MakeTrap ("Spike", "Default");
-		Send ("Start");
+		GameObject trap = MakeTrap<SpikedTrap> ("Spike", "Emitter", "Default");
 
 		Hit (player, trap);
 		player.SendMessage ("OnTriggerEnter", trap.GetComponent<Collider> ());
@@ -76,7 +117,6 @@ public class LevelTests : Scene {
 		Application.LoadLevel (4);
 		GameObject player = MakePlayer ();
 		GameObject door = Make ("Door", "Untagged", "Door");
-		Send ("Start");
 
 		foreach (GameObject key in new[] { MakeKey ("Llave 1"), MakeKey ("Llave 2") }) {
 			player.SendMessage ("OnTriggerEnter", key.GetComponent<Collider> ());
@@ -93,12 +133,56 @@ public class LevelTests : Scene {
 	public void WithOneKeyTheDoorStaysShut () {
 		GameObject player = MakePlayer ();
 		GameObject door = Make ("Door", "Untagged", "Door");
-		Send ("Start");
 
 		player.SendMessage ("OnTriggerEnter", MakeKey ("Llave").GetComponent<Collider> ());
 		Hit (player, door);
 
 		Assert.True (Alive (player));
 		Assert.Equal (1, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void AgarreTakesAKeyTouchedOrHeldWithE () {
+		Agarre hand = Make ("Player").AddComponent<Agarre> ();
+		GameObject touched = MakeKey ("Llave 1");
+		hand.col = MakeKey ("Llave 2").GetComponent<Collider> ();
+		System.IO.TextWriter console = System.Console.Out;
+		System.IO.StringWriter log = new System.IO.StringWriter ();
+		System.Console.SetOut (log);
+
+		hand.gameObject.SendMessage ("OnTriggerEnter", touched.GetComponent<Collider> ());
+		Input.keys.Add (KeyCode.E);
+		Frame ();
+		System.Console.SetOut (console);
+
+		Assert.False (Alive (touched));
+		Assert.False (Alive (hand.col));
+		Assert.Contains ("Agarre la llave", log.ToString ());
+	}
+
+	[Fact]
+	public void AgarreLeavesWhatIsNoKey () {
+		Agarre hand = Make ("Player").AddComponent<Agarre> ();
+		GameObject rock = Make ("Rock", "Rock");
+		hand.col = rock.AddComponent<Collider> ();
+
+		hand.gameObject.SendMessage ("OnTriggerEnter", hand.col);
+		Input.keys.Add (KeyCode.E);
+		Frame ();
+
+		Assert.True (Alive (rock));
+	}
+
+	[Fact]
+	public void StepsSoundOnlyWhileAMoveKeyIsHeld () {
+		GameObject player = Make ("Player");
+		AudioSource steps = player.AddComponent<AudioSource> ();
+		player.AddComponent<Steps> ();
+
+		Frame ();
+		Assert.False (steps.isPlaying);
+		Input.keys.Add (KeyCode.LeftArrow);
+		Frame ();
+		Assert.True (steps.isPlaying);
 	}
 }

@@ -55,6 +55,7 @@ public abstract class Scene : IDisposable {
 	/// <summary>The player as the level's scene holds it, with a MouseLook camera child.</summary>
 	protected GameObject MakePlayer () {
 		GameObject go = Make ("Player");
+		go.transform.position = new Vector3 (1, 0, 2);
 		go.AddComponent<player> ();
 		go.AddComponent<Recolectarllaves> ();
 		go.AddComponent<CharacterController> ();
@@ -62,6 +63,8 @@ public abstract class Scene : IDisposable {
 		Make ("Main Camera", "MainCamera").AddComponent<MouseLook> ().transform.parent = go.transform;
 		return go;
 	}
+
+	protected static bool Alive (UnityEngine.Object o) { return o; }
 
 	protected static void Hit (GameObject player, GameObject other) {
 		player.SendMessage ("OnControllerColliderHit", new ControllerColliderHit { gameObject = other });
