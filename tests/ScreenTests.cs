@@ -87,6 +87,13 @@ public class ScreenTests : Scene {
 		Input.mousePosition = new Vector3 (texture.transform.position.x * Screen.width, texture.transform.position.y * Screen.height, 0);
 	}
 
+	/// <summary>A frame with the mouse over the texture and Fire1 pressed.</summary>
+	void Press (GUITexture texture) {
+		PointAt (texture);
+		Input.buttonsDown.Add ("Fire1");
+		Frame ();
+	}
+
 	MainMenuScript MakeMenu (GUITexture[] textures) {
 		MainMenuScript menu = Make ("Menu").AddComponent<MainMenuScript> ();
 		menu.deactiveButton = Color.grey;
@@ -104,9 +111,7 @@ public class ScreenTests : Scene {
 		PointAt (buttons[0]);
 		Frame ();
 		Assert.Equal (new[] { Color.red, Color.grey, Color.grey }, System.Array.ConvertAll (buttons, b => b.color));
-		PointAt (buttons[0]);
-		Input.buttonsDown.Add ("Fire1");
-		Frame ();
+		Press (buttons[0]);
 		Assert.Equal (4, Application.loadedLevel);
 		Assert.False (audio.activeInHierarchy);
 	}
@@ -117,13 +122,9 @@ public class ScreenTests : Scene {
 		MakeMenu (buttons);
 		GameObject audio = GameObject.Find ("Audio");
 
-		PointAt (buttons[2]);
-		Input.buttonsDown.Add ("Fire1");
-		Frame ();
+		Press (buttons[2]);
 		Assert.True (Application.hasQuit);
-		PointAt (buttons[1]);
-		Input.buttonsDown.Add ("Fire1");
-		Frame ();
+		Press (buttons[1]);
 		Assert.Equal (3, Application.loadedLevel);
 		Assert.True (Alive (audio));
 	}
@@ -160,9 +161,7 @@ public class ScreenTests : Scene {
 		PointAt (back);
 		Frame ();
 		Assert.Equal (Color.red, back.color);
-		PointAt (back);
-		Input.buttonsDown.Add ("Fire1");
-		Frame ();
+		Press (back);
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.True (Alive (audio));
 	}
