@@ -14,9 +14,9 @@ public class Agarre : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.E)) {
-			// Holding E reuses the trigger handler on the assigned collider, which then has to be
-			// set in the Inspector.
+		if (Input.GetKey (KeyCode.E) && col) {
+			// Holding E reuses the trigger handler on the assigned collider, set in the Inspector,
+			// while it is there and not yet picked up.
 			OnTriggerEnter(col);
 		}
 	}

@@ -83,7 +83,8 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } }
-		public string tag { get { return gameObject.tag; } }
+		// As in the engine, a destroyed object can't be read.
+		public string tag { get { if (destroyed) throw new System.InvalidOperationException (name + " has been destroyed"); return gameObject.tag; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }

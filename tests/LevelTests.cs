@@ -153,6 +153,8 @@ public class LevelTests : Scene {
 		hand.gameObject.SendMessage ("OnTriggerEnter", touched.GetComponent<Collider> ());
 		Input.keys.Add (KeyCode.E);
 		Frame ();
+		Input.keys.Add (KeyCode.E);
+		Frame ();
 		System.Console.SetOut (console);
 
 		Assert.False (Alive (touched));
