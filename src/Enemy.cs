@@ -133,9 +133,8 @@ public class Enemy : MonoBehaviour
 			{
 				persigue=false;
 				int aux = Random.Range(0, nodes.Count);
-				// After the chase the new waypoint is only stored; the agent heads there on the
-				// next arrival check.
 				locomotion.target = nodes[aux];
+				locomotion.agent.SetDestination(locomotion.target.position);
 			}
 		}
 	}

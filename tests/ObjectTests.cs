@@ -58,6 +58,7 @@ public class ObjectTests : Scene {
 		Frame ();
 		Assert.False (enemy.persigue);
 		Assert.Equal (nodes, enemy.locomotion.target.parent);
+		Assert3 (enemy.locomotion.target.position, agent.destination);
 	}
 
 	/// <summary>The main camera at the origin looking along z, and a label over a target at the given point.</summary>
