@@ -11,7 +11,7 @@ public class MainMenuScript : MonoBehaviour {
 	
 	public Color activeButton = Color.red;
 	
-	public Color deactiveButton = Color.red;
+	public Color deactiveButton = Color.grey;
 	
 	// Use this for initialization
 	void Start () {

@@ -10,7 +10,7 @@ public class credits : MonoBehaviour {
 	
 	public Color selectedColor = Color.red;
 	
-	public Color deselectedColor = Color.red;
+	public Color deselectedColor = Color.grey;
 
 	// Use this for initialization
 	void Start () 
