@@ -23,7 +23,7 @@ public class CountdownTimer_CS : MonoBehaviour {
 			// a fixed time.
 			guiTexture.color = Color.Lerp (guiTexture.color, Color.clear, tFadeOutDuration * Time.deltaTime);
 		}
-		else if (t >= 0.0f && t < 4.0f) {
+		else if (t >= 0.0f && t < tFadeOutStart) {
 			tFadeIn += Time.deltaTime;
 			// tFadeIn counts seconds, and Lerp clamps it to 1, so the texture reaches grey after
 			// one second and stays there.

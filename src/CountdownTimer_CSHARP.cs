@@ -20,7 +20,7 @@ public class CountdownTimer_CSHARP : MonoBehaviour
 						Application.LoadLevel ("MainMenu");
 				} else if (t < tTotalScene && t >= tFadeOutStart) {
 						guiTexture.color = Color.Lerp (guiTexture.color, Color.clear, tFadeOutDuration * Time.deltaTime);
-				} else if (t >= 0.0f && t < 4.0f) {
+				} else if (t >= 0.0f && t < tFadeOutStart) {
 						tFadeIn += Time.deltaTime;
 						guiTexture.color = Color.Lerp (Color.black, Color.grey, tFadeIn);
 				}
