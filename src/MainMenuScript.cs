@@ -7,7 +7,7 @@ public class MainMenuScript : MonoBehaviour {
 
 	public enum BUTTONS {PLAY, CREDITS, EXIT}
 	public GUIButton[] buttons;
-	private GUILayer test;
+	private GUILayer guiLayer;
 	
 	public Color activeButton = Color.red;
 	
@@ -16,7 +16,7 @@ public class MainMenuScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		test = (GUILayer)(Camera.main.gameObject.GetComponent("GUILayer"));
+		guiLayer = (GUILayer)(Camera.main.gameObject.GetComponent("GUILayer"));
 	
 	}
 	
@@ -24,8 +24,8 @@ public class MainMenuScript : MonoBehaviour {
 	void Update () {
 		// Every button is reset each frame, and only the one under the mouse is highlighted again.
 		DeactivateAll ();
-		if(test.HitTest(Input.mousePosition) != null) {
-			if(test.HitTest(Input.mousePosition).name == buttons[0].BoxTexture.gameObject.name)
+		if(guiLayer.HitTest(Input.mousePosition) != null) {
+			if(guiLayer.HitTest(Input.mousePosition).name == buttons[0].BoxTexture.gameObject.name)
 			{
 				buttons[0].SetBoxColor(activeButton);
 
@@ -36,7 +36,7 @@ public class MainMenuScript : MonoBehaviour {
 					Application.LoadLevel(4);
 				}
 			}
-			else if(test.HitTest(Input.mousePosition).name == buttons[1].BoxTexture.gameObject.name)
+			else if(guiLayer.HitTest(Input.mousePosition).name == buttons[1].BoxTexture.gameObject.name)
 			{
 				buttons[1].SetBoxColor(activeButton);
 				if(Input.GetButtonDown("Fire1"))
@@ -47,7 +47,7 @@ public class MainMenuScript : MonoBehaviour {
 					Application.LoadLevel(3);
 				}
 			}
-			else if(test.HitTest(Input.mousePosition).name == buttons[2].BoxTexture.gameObject.name)
+			else if(guiLayer.HitTest(Input.mousePosition).name == buttons[2].BoxTexture.gameObject.name)
 			{
 				buttons[2].SetBoxColor(activeButton);
 				if(Input.GetButtonDown("Fire1"))

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class credits : MonoBehaviour {
 	public GUIButton backButton;
-	private GUILayer test;
+	private GUILayer guiLayer;
 	
 	public Color selectedColor = Color.red;
 	
@@ -16,7 +16,7 @@ public class credits : MonoBehaviour {
 	void Start () 
 	{
 		// The GUILayer on the main camera is what lets HitTest find GUITextures under the mouse.
-		test = (GUILayer)(Camera.main.gameObject.GetComponent("GUILayer"));
+		guiLayer = (GUILayer)(Camera.main.gameObject.GetComponent("GUILayer"));
 
 		GameObject audio = GameObject.Find ("Audio");
 		// Keeps the menu music playing when this scene is left.
@@ -33,7 +33,7 @@ public class credits : MonoBehaviour {
 
 		// The hit is matched by GameObject name, so no other GUI element in the scene may share
 		// the button's name.
-		if(test.HitTest(Input.mousePosition) != null && test.HitTest(Input.mousePosition).name == backButton.BoxTexture.gameObject.name)
+		if(guiLayer.HitTest(Input.mousePosition) != null && guiLayer.HitTest(Input.mousePosition).name == backButton.BoxTexture.gameObject.name)
 		{
 			backButton.SetBoxColor(selectedColor);
 			if(Input.GetButtonDown("Fire1"))
